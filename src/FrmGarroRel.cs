@@ -1,0 +1,353 @@
+using Obsalin;
+using Sunny.UI;
+using System;
+using System.Windows.Forms;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System.Linq;
+using Serenity;
+using Microsoft.Web.WebView2.WinForms;
+using Microsoft.Web.WebView2.Core;
+using static Module1;
+using WebView2.DevTools.Dom;
+
+namespace Obsalin
+{
+    public partial class FrmGarroRel : FrmWithCallBack
+    {
+        /// <summary>
+        /// A function that receives the category label and gets the corresponding ID
+        /// </summary>
+        string GetCategoryId(string Category)
+        {
+            switch (Category)
+            {
+                case "C1": return "C1";
+                case "C2": return "C2";
+                case "C3": return "C3";
+                case "C4": return "C4";
+                case "C5": return "C5";
+                case "C6": return "C6";
+                case "C7": return "C7";
+                case "C8": return "C8";
+                case "C9": return "C9";
+                case "C10": return "C10";
+                case "C11": return "C11";
+                case "C12": return "C12";
+                case "C13": return "C13";
+                case "C14": return "C14";
+                case "C15": return "C15";
+                case "C16": return "C16";
+                default: return "";
+            }
+        }
+
+        /// <summary>
+        /// A function that runs the waiting callback on the UI thread
+        /// </summary>
+        public void ShowWaiting(int inSecond)
+        {
+            Invoke(new Action(delegate
+            {
+            }));
+        }
+
+        /// <summary>
+        /// A function that records the process being run
+        /// </summary>
+        public void AddLog(string Message, string Category = "Info", bool AddToDebug = true)
+        {
+            Log?.AddData(ToolName, Message, Category, AddToDebug);
+        }
+
+        /// <summary>
+        /// A function that changes all languages
+        /// </summary>
+        public void TranslateForm()
+        {
+            var CurrentTranslate = TranslationStrings.Current;
+            LblCategory.Text = CurrentTranslate.Category;
+            LblLimitResults.Text = CurrentTranslate.LimitResults;
+            LblData.Text = CurrentTranslate.Data;
+            LblSaveToList.Text = CurrentTranslate.SaveToList;
+            LblOptions.Text = CurrentTranslate.Options;
+            IsDebug.Text = CurrentTranslate.IsDebug;
+            IsLoadImages.Text = CurrentTranslate.IsLoadImages;
+            BtnProses.Text = CurrentTranslate.Start;
+            BtnContinue.Text = CurrentTranslate.Continue;
+            BtnExportToExcel.Text = CurrentTranslate.ExportToExcel;
+            BtnOtherOptions.Text = CurrentTranslate.OtherOptions;
+            BtnActions.Text = CurrentTranslate.Actions;
+            MnClearCache.Text = CurrentTranslate.ClearCache;
+            MnTest.Text = CurrentTranslate.Test;
+            TabProcess.Text = CurrentTranslate.Process;
+            TabResult.Text = CurrentTranslate.Results;
+            TabLogs.Text = CurrentTranslate.Logs;
+            Log?.Translate();
+            Result?.Translate();
+        }
+
+        public async void ScrollAndNextPage()
+        {
+            await Task.Delay(1000);
+
+            // Scroll hingga ke bawah untuk memastikan semua data terload
+            await WaitAndExecuteScript("while(window.scrollY + window.innerHeight < document.body.scrollHeight)" +
+                        "{ window.scrollTo(0, window.scrollY + window.innerHeight); }");
+
+            await Task.Delay(1000);
+
+            if (NextPage)
+            {
+                NextPage = false;
+
+                int CurrentPage = (await WaitAndExecuteScript("document.querySelectorAll('.pagination .number.is-current').item(0).textContent")).ConvertTo<int>();
+                await WaitAndExecuteScript($"Array.from(document.querySelectorAll('.pagination .number.is-inner')).filter(e=>e.textContent==\"{CurrentPage + 1}\")[0].click()");
+
+                await Task.Delay(3000);
+
+                Selected.Clear();
+
+                GetList();
+            }
+        }
+
+        /// <summary>
+        /// A function that collects the listing items of the current result page
+        /// </summary>
+        public async Task GetList()
+        {
+            var getTotal = await WaitAndExecuteScript("if('{'+document.querySelector('#js-search-results').textContent.match(/[0-9,]+/g)+'}'||false){console.log(document.querySelector('#js-search-results').textContent.match(/[0-9,]+/g)); document.querySelector('#js-search-results').textContent.match(/[0-9,]+/g)[1]} else {0}");
+            int Total = getTotal.ConvertTo<int>();
+            var Number = 0;
+
+            Result.Log($"::getTotal: {getTotal} {Total}");
+            Result.Log($"::Data della: {UIDateTime1.Value.ToString("yyyy_MM_dd")} sampai ke: {UIDateTime2.Value.ToString("yyyy_MM_dd")} Total Perkiraan ({Total}) data.");
+
+
+            if (Total < 1)
+            {
+                await Task.Delay(1000);
+                GetList();
+                return;
+            }
+            else
+            {
+                //fixed total dulu
+                Total = Total >= LimitResults.Text.ConvertTo<int>() ? LimitResults.Text.ConvertTo<int>() : Total;
+                Result.Log($"::Total 2: {Total} lm: {LimitResults.Text.ConvertTo<int>()}");
+
+
+                IsScrolling = true;
+
+                await Task.Delay(2000);
+
+                for (var i = 1; i > 0; i++)
+                {
+                    Result.Log($"i: {i}; " +
+                        $"Data Limit: {LimitResults.Text.ConvertTo<int>()}; " +
+                        $"Data Result: {Result.Items.Count()} - " +
+                        $"Data Selected: {Selected.Count()} - " +
+                        $"Data Limit: {LimitResults.Text.ConvertTo<int>()}");
+
+                    Result.Log($"IsScrolling: {IsScrolling} i: {i} Selected Count: {Selected.Count()} Total: {Total}");
+
+                    if (Selected.Count() > 0 && (Selected.Count() >= Total || Selected.Count() >= LimitResults.Text.ConvertTo<int>()))
+                    {
+                        await Task.Delay(500);
+                        IsScrolling = false;
+                        Result.Log($"BtnProsesClick 1");
+                        BtnProsesClick();
+
+                        break;
+                    }
+
+                    if (IsScrolling)
+                    {
+                        await WaitAndExecuteScript($"window.scrollTo(0, document.querySelector('#js-search-results').getBoundingClientRect().top + window.scrollY + (window.innerHeight * {i}));");
+
+                        await Task.Delay(2000);
+
+                        var getData = await WaitAndExecuteScript($"Array.from(document.querySelectorAll('#js-search-results article.ref-result_card')).map(a => ");
+                        var elements = getData.ConvertToList<WebElement>();
+
+                        IsScrolling = false;
+                        for (var u = 0; u < elements.Count; u++)
+                        {
+                            Selected.Add(new ScrapeItem()
+                            {
+                                ScrapMethod = 3,
+                                Position = u,
+                                PropId = elements[u].GetAttribute("data-propid"),
+                                Url = elements[u].GetAttribute("href"),
+                                Len = Total,
+                                IsProcessing = false
+                            });
+                            Result.Log(elements[u].GetAttribute("data-propid"));
+                        }
+
+                        Result.Log($"=================");
+                        Selected.Log("=================");
+                        Result.Log($"i: {i} Selected Count jj: {Selected.Count()} Limit: {LimitResults.Text.ConvertTo<int>()} Total: {Total} {getTotal}");
+                        IsScrolling = true;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// A function that opens each collected item and scrapes its details
+        /// </summary>
+        public async void GetDetail()
+        {
+            while (true)
+            {
+                if (IsScrolling) // cek jika sedang scrolling maka skip selector
+                {
+                    await Task.Delay(500);
+                    continue;
+                }
+
+                if (Selected.FirstOrDefault(a => !a.IsProcessing) == null)
+                {
+                    await Task.Delay(1000);
+                    continue;
+                }
+
+                if (GetObject() >= Result.Items.Count())
+                {
+                    Result.Log("Scraping Done");
+
+                    await Task.Delay(3000);
+                    ScrollAndNextPage();
+
+                    break;
+                }
+
+                ScrapeItem item = Selected.First(a => !a.IsProcessing);
+
+                item.IsProcessing = true;
+                var items = new ScrapeResultItem();
+
+                _Utility.Log(item.Url);
+
+                await WaitAndExecuteScript($"window.location = {JsonConvert.SerializeObject(item.Url)};");
+
+                await Task.Delay(2000);
+
+                var wv = webView21;
+
+                CoreWebView2Frame cwv2frame = wv.CoreWebView2.Frames.Where(a => a.Name.Equals("iframe_page")).First();
+
+                var GetTitr = await cwv2frame.ExecuteScriptAsync("document.title");
+                string Title = GetTitr.ConvertTo<string>();
+
+                if (Title.Contains("Séjour"))
+                {
+                    await Task.Delay(500);
+
+                    Result.AddItem(items);
+                    continue;
+                }
+
+                var Titre = await cwv2frame.ExecuteScriptAsync("document.getElementById('section_image').querySelectorAll('h1').item(0).textContent");
+                var Address = await cwv2frame.ExecuteScriptAsync($"document.getElementById('section_image').querySelectorAll('div').item(0).textContent");
+                var PriceText = await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_image').querySelector('.price-contain').textContent");
+
+                var ContainerDesc = await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_chrono').querySelectorAll('.container-container').item(0).querySelectorAll('div').item(1).textContent");
+                var TypeNumberOfRooms = ContainerDesc.ConvertTo<string>();
+                if (TypeNumberOfRooms.Contains("Appartement"))
+                {
+                    items.TypeNumberOfRooms = 3;
+                    items.TipeBangunan = "Appartement";
+                    items.JenisBangunan = "ANGK";
+                } else
+                {
+                    await Task.Delay(500);
+                    item.IsProcessing = false;
+                    break;
+                }
+
+                var Reference = await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_district').querySelectorAll('.container-container')[0].querySelectorAll('.col-md-12')[0].querySelectorAll('p')[0].textContent");
+                var IdListing = await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_district').querySelectorAll('.container-container')[0].querySelectorAll('.col-md-12')[0].querySelectorAll('p')[1].textContent");
+
+                var IsSai = await cwv2frame.ExecuteScriptAsync($"Array.from(document.querySelector('#section_image').querySelectorAll('.price-contain p')).filter(p=>p.textContent==\"sai\")");
+
+                var RoomsCount = await cwv2frame.ExecuteScriptAsync($"Array.from(document.querySelectorAll('#section_image .basic-infos .row div p b')).filter(p=>p.textContent == \"pièce(s)\").map(m=>m.parentNode.textContent).filter(e=>new RegExp(/^([0-9]+)\\spièce/g).test(e))");
+                var RoomsCount2 = await cwv2frame.ExecuteScriptAsync($"Array.from(document.querySelectorAll('#section_image .basic-infos .row div p b')).filter(p=>p.textContent == \" pièce(s)\").map(m=>m.parentNode.textContent).filter(e=>new RegExp(/^([0-9]+)\\spièce/g).test(e))");
+                var RoomsCount3 = await cwv2frame.ExecuteScriptAsync($"Array.from(document.querySelectorAll('#section_image .basic-infos .row div p b')).filter(p=>p.textContent == \" pièce\").map(m=>m.parentNode.textContent).filter(e=>new RegExp(/^([0-9]+)\\spièce/g).test(e))");
+
+                var Index = RoomsCount.ConvertTo<int>(-1);
+                if (Index == -1) Index = RoomsCount2 .ConvertTo<int>(-1);
+                if (Index == -1) Index = RoomsCount3.ConvertTo<int>(-1);
+
+                int sai = (await WaitAndExecuteScript("document.querySelector(\"#section_image div.basic-infos div.row div p b\").textContent.trim()")).ConvertTo<int>();
+                
+                Console.WriteLine("REF: " + sai + " : " + Index);
+
+
+                await WaitAndExecuteScript(@"Array.from(document.querySelector('#box_equipments').querySelectorAll('li')).filter(e => new RegExp(/WC/g).test(e.textContent))");
+                var ListData = await cwv2frame.ExecuteScriptAsync($"Array.from(document.querySelector('#section_image .row .container-container').querySelectorAll('div p'))" +
+                    ".map(m=>m.textContent.replace(/^\\s+|\\s+$/g,''))" +
+                    ".filter(e=>new RegExp(/^([0-9]+)([.,\\s0-9]+)m[²2]$/g).test(e) || new RegExp(/^([0-9]+)\\spièce/g).test(e))" +
+                    $".reverse() " +
+                    $".map(e=>(new RegExp(/^([0-9]+)\\spièce/g).test(e)?'PC:':'M:')+e.match(/[0-9]+/g)[0])");
+                var DataSize = await cwv2frame.ExecuteScriptAsync($"Array.from(document.querySelector('#section_image .row .container-container').querySelectorAll('div p'))" +
+                    ".map(m=>m.textContent.replace(/^\\s+|\\s+$/g,''))" +
+                    ".filter(e=>new RegExp(/^([0-9]+)([.,\\s0-9]+)m[²2]$/g).test(e) || new RegExp(/^([0-9]+)\\spièce/g).test(e))" +
+                    $".reverse() " +
+                    $".map(e=>(new RegExp(/^([0-9]+)\\spièce/g).test(e)?'PC:':'M:')+e.match(/[0-9]+/g)[0])");
+
+                var ContainerPlan = await cwv2frame.ExecuteScriptAsync($"Array.from(document.querySelector('#box_plans').querySelectorAll('p')).filter(e => new RegExp(/^([0-9]+)([.,\\s0-9]+)m[²2]$/g).test(e.textContent) || new RegExp(/^([0-9]+)[\\s]pièces\\á\\suivre$/g).test(e.textContent)).map(e=>e.textContent)");
+
+                _Utility.Log($"Index:>: {Index}.");
+
+                items.Source = "Century21.fr";
+                items.Alamat = Address.ConvertTo<string>();
+                items.Judul = Titre.ConvertTo<string>();
+                items.Reference = Reference.ConvertTo<string>();
+                items.IdListing = IdListing.ConvertTo<string>();
+
+                items.IsAvailable = IsSai.ConvertTo<string>().Equals("0") ? true : false;
+                items.RoomsCount = sai == null ? -1 : sai.ConvertTo<int>();
+                items.Landsize = DataSize.ConvertTo<string>().NumberFormat();
+                items.Buildingsize = ListData.ConvertTo<string>().NumberFormat();
+                items.Street = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[1].Trim().Replace("", " ") : "") ;
+                items.Area = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[1].Trim().Replace("", " ") : "") ;
+                items.City = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[0].Trim().Replace("", " ") : "") ;
+                items.Longitude = LON.Contains("@") ? LON.Split('@')[0] : "";
+                items.Latitude = LAT.Contains("@") ? LAT.Split('@')[0] : "";
+
+                items.Bedrooms = BedroomContainer.ConvertTo<string>("").Trim().ToLatinNumber().NumberFormat();
+                items.Bathrooom = BathroomContainer.ConvertTo<string>("").Trim().ToLatinNumber().NumberFormat();
+                items.Harga = PriceText.ConvertTo<string>("").Trim().ToLatinNumber().NumberFormat();
+                items.Image = picload;
+                items.DetailPage = item.Url;
+                items.Deskripsi = _Utility.Deok( HTMLDecode(remdt));
+
+                if (picload.ConvertTo<string>().Length > 0 && picload.ConvertTo<string>("NODATA").Equals("NODATA"))
+                {
+                    Result.AddItem(items);
+
+                    item.IsProcessing = false;
+
+                    break;
+                }
+                else item.IsProcessing = false;
+
+                await Task.Delay(500);
+                Result.AddItem(items);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
