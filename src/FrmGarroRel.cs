@@ -1,6 +1,8 @@
 using Obsalin;
 using Sunny.UI;
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -16,6 +18,114 @@ namespace Obsalin
 {
     public partial class FrmGarroRel : FrmWithCallBack
     {
+        const string StartUrl = "https://www.century21.fr/annonces/page-1.html";
+
+        public readonly Account Account;
+        public AppSession Session;
+        public readonly List<ScrapeItem> Selected = new List<ScrapeItem>();
+        public bool IsScrolling;
+        public bool NextPage;
+        Uri ListPage;
+
+        public string ToolName => Account.Code;
+        public Microsoft.Web.WebView2.WinForms.WebView2 Browser => webView21;
+        string SessionFile => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"{Account.Code}_{Account.Id}.session.json");
+
+        public FrmGarroRel(Account account, dynamic frmMenu)
+        {
+            Account = account;
+            InitializeComponent();
+            Session = File.Exists(SessionFile) ? JsonConvert.DeserializeObject<AppSession>(File.ReadAllText(SessionFile)) : new AppSession();
+            App.TranslateForms.Add(this);
+            TranslateForm();
+        }
+
+        private async void FrmGarroRel_Load(object sender, EventArgs e)
+        {
+            await Browser.EnsureCoreWebView2Async();
+            LoadFilterUrls();
+            Browser.Source = new Uri(StartUrl);
+        }
+
+        /// <summary>
+        /// A function that collects the cards of the results page shown, then reads them
+        /// </summary>
+        public void Start()
+        {
+            if (!Session.IsProcessing) GetList();
+        }
+
+        private void BtnProses_Click(object sender, EventArgs e)
+        {
+            if (Session.IsProcessing) BtnProsesClick();
+            else Start();
+        }
+
+        /// <summary>
+        /// A function that stops a running scrape, or else reads the collected cards
+        /// </summary>
+        public void BtnProsesClick()
+        {
+            if (Session.IsProcessing)
+            {
+                ApplyRunningUiState();
+                return;
+            }
+            Progres.Maximum = Progres.Value + GetObject();
+            ApplyIdleUiState();
+        }
+
+        public void ResetCount()
+        {
+            Progres.Value = 0;
+        }
+
+        /// <summary>
+        /// A function that gets the number of results the run is after
+        /// </summary>
+        public int GetObject()
+        {
+            return LimitResults.Text.ConvertTo<int>();
+        }
+
+        /// <summary>
+        /// A function that runs a script once the browser has loaded its page
+        /// </summary>
+        public async Task<string> WaitAndExecuteScript(string Script)
+        {
+            await Browser.EnsureCoreWebView2Async();
+            while (await Browser.ExecuteScriptAsync("document.readyState") != "\"complete\"")
+                await Task.Delay(100);
+            return await Browser.ExecuteScriptAsync(Script);
+        }
+
+        /// <summary>
+        /// A function that writes the session to its file
+        /// </summary>
+        public void SaveSession(bool AddToLog)
+        {
+            File.WriteAllText(SessionFile, JsonConvert.SerializeObject(Session, Formatting.Indented));
+            if (AddToLog) AddLog("Session saved");
+        }
+
+        private void timerSaveSetting_Tick(object sender, EventArgs e)
+        {
+            SaveSession(true);
+        }
+
+        private void BtnOtherOptions_Click(object sender, EventArgs e)
+        {
+            using (var frm = new FrmIndonetworkCoIdSetting(Session))
+            {
+                if (frm.ShowDialog() == DialogResult.OK) SaveSession(false);
+            }
+        }
+
+        private void TimerWaiting_Tick(object sender, EventArgs e)
+        {
+            HideWaitingIndicator();
+        }
+
         /// <summary>
         /// A function that receives the category label and gets the corresponding ID
         /// </summary>
@@ -50,6 +160,9 @@ namespace Obsalin
         {
             Invoke(new Action(delegate
             {
+                Waiting.Visible = true;
+                TimerWaiting.Interval = inSecond * 1000;
+                TimerWaiting.Start();
             }));
         }
 
@@ -90,6 +203,7 @@ namespace Obsalin
 
         public async void ScrollAndNextPage()
         {
+            if (NextPage) Browser.Source = ListPage;
             await Task.Delay(1000);
 
             // Scroll hingga ke bawah untuk memastikan semua data terload
@@ -138,6 +252,9 @@ namespace Obsalin
                 Total = Total >= LimitResults.Text.ConvertTo<int>() ? LimitResults.Text.ConvertTo<int>() : Total;
                 Result.Log($"::Total 2: {Total} lm: {LimitResults.Text.ConvertTo<int>()}");
 
+                ListPage = Browser.Source;
+                NextPage = (await WaitAndExecuteScript("document.querySelector('.pagination .number.is-current + .number.is-inner') != null")).ConvertTo<bool>();
+
 
                 IsScrolling = true;
 
@@ -169,7 +286,7 @@ namespace Obsalin
 
                         await Task.Delay(2000);
 
-                        var getData = await WaitAndExecuteScript($"Array.from(document.querySelectorAll('#js-search-results article.ref-result_card')).map(a => ");
+                        var getData = await WaitAndExecuteScript($"Array.from(document.querySelectorAll('#js-search-results article.ref-result_card')).map(a => ({{ 'data-propid': a.getAttribute('data-propid'), 'href': a.querySelector('a').href }}))");
                         var elements = getData.ConvertToList<WebElement>();
 
                         IsScrolling = false;
@@ -203,21 +320,19 @@ namespace Obsalin
         {
             while (true)
             {
+                if (!Session.IsProcessing) break;
+
                 if (IsScrolling) // cek jika sedang scrolling maka skip selector
                 {
                     await Task.Delay(500);
                     continue;
                 }
 
-                if (Selected.FirstOrDefault(a => !a.IsProcessing) == null)
+                if (Selected.FirstOrDefault(a => !a.IsProcessing) == null || Result.Items.Count() >= GetObject())
                 {
-                    await Task.Delay(1000);
-                    continue;
-                }
-
-                if (GetObject() >= Result.Items.Count())
-                {
+                    NextPage &= Result.Items.Count() < GetObject();
                     Result.Log("Scraping Done");
+                    BtnProsesClick();
 
                     await Task.Delay(3000);
                     ScrollAndNextPage();
@@ -265,8 +380,7 @@ namespace Obsalin
                 } else
                 {
                     await Task.Delay(500);
-                    item.IsProcessing = false;
-                    break;
+                    continue;
                 }
 
                 var Reference = await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_district').querySelectorAll('.container-container')[0].querySelectorAll('.col-md-12')[0].querySelectorAll('p')[0].textContent");
@@ -301,6 +415,13 @@ namespace Obsalin
 
                 var ContainerPlan = await cwv2frame.ExecuteScriptAsync($"Array.from(document.querySelector('#box_plans').querySelectorAll('p')).filter(e => new RegExp(/^([0-9]+)([.,\\s0-9]+)m[²2]$/g).test(e.textContent) || new RegExp(/^([0-9]+)[\\s]pièces\\á\\suivre$/g).test(e.textContent)).map(e=>e.textContent)");
 
+                var LON = (await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_map').dataset.lon")).ConvertTo<string>("");
+                var LAT = (await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_map').dataset.lat")).ConvertTo<string>("");
+                var BedroomContainer = await cwv2frame.ExecuteScriptAsync("Array.from(document.querySelector('#box_equipments').querySelectorAll('li')).filter(e => new RegExp(/chambre/g).test(e.textContent)).map(e=>e.textContent)[0]");
+                var BathroomContainer = await cwv2frame.ExecuteScriptAsync("Array.from(document.querySelector('#box_equipments').querySelectorAll('li')).filter(e => new RegExp(/salle/g).test(e.textContent)).map(e=>e.textContent)[0]");
+                var picload = (await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_image img').src")).ConvertTo<string>("NODATA");
+                var remdt = (await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_description').innerHTML")).ConvertTo<string>("");
+
                 _Utility.Log($"Index:>: {Index}.");
 
                 items.Source = "Century21.fr";
@@ -313,9 +434,9 @@ namespace Obsalin
                 items.RoomsCount = sai == null ? -1 : sai.ConvertTo<int>();
                 items.Landsize = DataSize.ConvertTo<string>().NumberFormat();
                 items.Buildingsize = ListData.ConvertTo<string>().NumberFormat();
-                items.Street = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[1].Trim().Replace("", " ") : "") ;
-                items.Area = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[1].Trim().Replace("", " ") : "") ;
-                items.City = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[0].Trim().Replace("", " ") : "") ;
+                items.Street = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[1].Trim().Replace("\u00A0", " ") : "") ;
+                items.Area = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[1].Trim().Replace("\u00A0", " ") : "") ;
+                items.City = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[0].Trim().Replace("\u00A0", " ") : "") ;
                 items.Longitude = LON.Contains("@") ? LON.Split('@')[0] : "";
                 items.Latitude = LAT.Contains("@") ? LAT.Split('@')[0] : "";
 
@@ -329,15 +450,13 @@ namespace Obsalin
                 if (picload.ConvertTo<string>().Length > 0 && picload.ConvertTo<string>("NODATA").Equals("NODATA"))
                 {
                     Result.AddItem(items);
-
-                    item.IsProcessing = false;
-
-                    break;
+                    AdvanceProgressBar();
+                    continue;
                 }
-                else item.IsProcessing = false;
 
                 await Task.Delay(500);
                 Result.AddItem(items);
+                AdvanceProgressBar();
             }
         }
 

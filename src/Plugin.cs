@@ -23,6 +23,11 @@ class Module1
     }
     return null;
   }
+
+  public static string HTMLDecode(string s)
+  {
+    return System.Net.WebUtility.HtmlDecode(s);
+  }
 }
 
 
