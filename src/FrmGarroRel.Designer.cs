@@ -75,8 +75,8 @@ namespace Obsalin
             this.Progres = new UIProcessBar { Name = "Progres", Width = 220, Visible = false };
             this.Waiting = new ProgressBar { Name = "Waiting", Width = 220, Style = ProgressBarStyle.Marquee, Visible = false };
             this.webView21 = new Microsoft.Web.WebView2.WinForms.WebView2 { Dock = DockStyle.Fill };
-            this.Result = new ResultView { Dock = DockStyle.Fill };
-            this.Log = new LogView { Dock = DockStyle.Fill };
+            this.Result = new ResultView { Name = "Result", Dock = DockStyle.Fill };
+            this.Log = new LogView { Name = "Log", Dock = DockStyle.Fill };
             this.timerSaveSetting = new Timer(this.components) { Interval = 10000 };
             this.timerSaveToDb = new Timer(this.components);
             this.TimerWaiting = new Timer(this.components);
