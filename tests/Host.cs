@@ -53,6 +53,8 @@ namespace Obsalin.Tests
 
         public static void Run(Action action) => Ui.Invoke(action);
 
+        public static void Post(Action action) => Ui.BeginInvoke(action);
+
         public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
         public T Find<T>(string name) where T : Control => Find<T>(Form, name);
@@ -65,6 +67,6 @@ namespace Obsalin.Tests
 
         public string Script(string script) => Run(() => Form.WaitAndExecuteScript(script)).Result;
 
-        public void Dispose() => Run(() => { Plugin.Stop(); Plugin.PluginForm().Close(); });
+        public void Dispose() => Run(() => { if (!Form.IsDisposed) Plugin.Stop(); Plugin.PluginForm().Close(); });
     }
 }
