@@ -46,7 +46,7 @@ namespace Obsalin.Tests
         [Fact]
         public void TheLimitStopsTheRunAndResetCountClearsTheProgress()
         {
-            using (var host = new Host(form => SetLimit(form, "1")))
+            using (var host = new Host(form => Host.Find<TextBox>(form, "LimitResults").Text = "1"))
             {
                 host.Plugin.Start();
                 var result = Host.Run(() => host.Find<ResultView>("Result"));
@@ -58,8 +58,6 @@ namespace Obsalin.Tests
                 Assert.Equal(0, Host.Run(() => host.Find<ProgressBar>("Progres").Value));
             }
         }
-
-        static void SetLimit(FrmGarroRel form, string limit) => Host.Find<TextBox>(form, "LimitResults").Text = limit;
 
         [Fact]
         public void TheButtonStartsAScrapeAndStopsIt()
