@@ -260,6 +260,7 @@ namespace Obsalin
 
                 await Task.Delay(2000);
 
+                var Collected = -1;
                 for (var i = 1; i > 0; i++)
                 {
                     Result.Log($"i: {i}; " +
@@ -270,7 +271,7 @@ namespace Obsalin
 
                     Result.Log($"IsScrolling: {IsScrolling} i: {i} Selected Count: {Selected.Count()} Total: {Total}");
 
-                    if (Selected.Count() > 0 && (Selected.Count() >= Total || Selected.Count() >= LimitResults.Text.ConvertTo<int>()))
+                    if (Selected.Count() > 0 && (Selected.Count() >= Total || Selected.Count() >= LimitResults.Text.ConvertTo<int>() || Selected.Count() == Collected))
                     {
                         await Task.Delay(500);
                         IsScrolling = false;
@@ -290,8 +291,10 @@ namespace Obsalin
                         var elements = getData.ConvertToList<WebElement>();
 
                         IsScrolling = false;
+                        Collected = Selected.Count();
                         for (var u = 0; u < elements.Count; u++)
                         {
+                            if (Selected.Any(a => a.PropId == elements[u].GetAttribute("data-propid"))) continue;
                             Selected.Add(new ScrapeItem()
                             {
                                 ScrapMethod = 3,
@@ -432,7 +435,7 @@ namespace Obsalin
 
                 items.IsAvailable = IsSai.ConvertTo<string>().Equals("0") ? true : false;
                 items.RoomsCount = sai == null ? -1 : sai.ConvertTo<int>();
-                items.Landsize = DataSize.ConvertTo<string>().NumberFormat();
+                items.Landsize = ContainerPlan.ConvertTo<string>().NumberFormat();
                 items.Buildingsize = ListData.ConvertTo<string>().NumberFormat();
                 items.Street = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[1].Trim().Replace("\u00A0", " ") : "") ;
                 items.Area = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[1].Trim().Replace("\u00A0", " ") : "") ;

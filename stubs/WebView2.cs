@@ -61,12 +61,14 @@ namespace Microsoft.Web.WebView2.Core
             catch (PuppeteerException) when (IsClosed) { }
         }
 
-        /// <summary>The script's value as JSON, "null" for undefined or a thrown script; a closed browser never answers.</summary>
+        static readonly System.Text.Json.JsonSerializerOptions Unescaped = new System.Text.Json.JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
+        /// <summary>The script's value as JSON, its letters unescaped as the browser writes them, "null" for undefined or a thrown script; a closed browser never answers.</summary>
         internal async Task<string> Run(IFrame frame, string javaScript)
         {
             try
             {
-                if (!IsClosed) return (await frame.EvaluateExpressionAsync<System.Text.Json.JsonElement?>(javaScript))?.GetRawText() ?? "null";
+                if (!IsClosed) return await frame.EvaluateExpressionAsync<System.Text.Json.JsonElement?>(javaScript) is System.Text.Json.JsonElement value ? System.Text.Json.JsonSerializer.Serialize(value, Unescaped) : "null";
             }
             catch (PuppeteerException) when (!IsClosed)
             {

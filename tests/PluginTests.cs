@@ -35,6 +35,7 @@ namespace Obsalin.Tests
                 Assert.Equal("350000", first.Harga);
                 Assert.Equal("Paris", first.City);
                 Assert.Equal("Rue de Rivoli", first.Street);
+                Assert.Equal("120", first.Landsize);
                 Assert.Equal("48.8566", first.Latitude);
                 Assert.Equal("2", first.Bedrooms);
                 Assert.Equal("https://www.century21.fr/annonces/detail.html?id=1001", first.DetailPage);
