@@ -115,9 +115,13 @@ namespace Obsalin
 
         private void BtnOtherOptions_Click(object sender, EventArgs e)
         {
-            using (var frm = new FrmIndonetworkCoIdSetting(Session))
+            var Edited = JsonConvert.DeserializeObject<AppSession>(JsonConvert.SerializeObject(Session));
+            using (var frm = new FrmIndonetworkCoIdSetting(Edited))
             {
-                if (frm.ShowDialog() == DialogResult.OK) SaveSession(false);
+                if (frm.ShowDialog() != DialogResult.OK) return;
+                Session.Config = Edited.Config;
+                Session.LastUpdate = Edited.LastUpdate;
+                SaveSession(false);
             }
         }
 

@@ -114,6 +114,7 @@ public partial class FrmIndonetworkCoIdSetting : UIEditForm
         catch (Exception ex)
         {
             App.Debug($"Exception HEX:{Step} {ex.Message}", "⎑⎶⎾⎷");
+            DialogResult = DialogResult.None;
         }
     }
     private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)

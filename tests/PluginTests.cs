@@ -122,7 +122,9 @@ namespace Obsalin.Tests
                     dialog.AcceptButton.PerformClick();
                 });
                 Assert.Contains(App.DebugLines, line => line.Contains("Exception HEX:3"));
-                Assert.Equal(new AppSettings().IntervalListMin, config.IntervalListMin);
+                Host.Until(() => dialog.IsDisposed);
+                Assert.Same(config, host.Form.Session.Config);
+                Assert.Equal("agent", config.Username);
             }
         }
 
