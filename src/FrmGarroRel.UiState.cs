@@ -7,7 +7,7 @@ namespace Obsalin
 {
     public partial class FrmGarroRel : FrmWithCallBack
     {
-	    private void ApplyIdleUiState()
+	    private void ApplyRunningUiState()
         {
             BtnContinue.Visible     = false;
             if (Session.LastProcess == Module1.SERT("", 1871724908))
@@ -45,7 +45,7 @@ namespace Obsalin
             }
         }
 
-        private void ApplyRunningUiState()
+        private void ApplyIdleUiState()
         {
             Session.IsStopScroll    = true;
             Session.IsProcessing    = false;

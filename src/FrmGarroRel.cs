@@ -68,11 +68,11 @@ namespace Obsalin
         {
             if (Session.IsProcessing)
             {
-                ApplyRunningUiState();
+                ApplyIdleUiState();
                 return;
             }
-            Progres.Maximum = Progres.Value + GetObject();
-            ApplyIdleUiState();
+            Progres.Maximum = Progres.Value + GetLimitResults();
+            ApplyRunningUiState();
         }
 
         public void ResetCount()
@@ -83,7 +83,7 @@ namespace Obsalin
         /// <summary>
         /// A function that gets the number of results the run is after
         /// </summary>
-        public int GetObject()
+        public int GetLimitResults()
         {
             return LimitResults.Text.ConvertTo<int>();
         }
@@ -335,9 +335,9 @@ namespace Obsalin
                     continue;
                 }
 
-                if (Selected.FirstOrDefault(a => !a.IsProcessing) == null || Result.Items.Count() >= GetObject())
+                if (Selected.FirstOrDefault(a => !a.IsProcessing) == null || Result.Items.Count() >= GetLimitResults())
                 {
-                    NextPage &= Result.Items.Count() < GetObject();
+                    NextPage &= Result.Items.Count() < GetLimitResults();
                     Result.Log("Scraping Done");
                     BtnProsesClick();
 
@@ -427,7 +427,7 @@ namespace Obsalin
                 var BedroomContainer = await cwv2frame.ExecuteScriptAsync("Array.from(document.querySelector('#box_equipments').querySelectorAll('li')).filter(e => new RegExp(/chambre/g).test(e.textContent)).map(e=>e.textContent)[0]");
                 var BathroomContainer = await cwv2frame.ExecuteScriptAsync("Array.from(document.querySelector('#box_equipments').querySelectorAll('li')).filter(e => new RegExp(/salle/g).test(e.textContent)).map(e=>e.textContent)[0]");
                 var picload = (await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_image img').src")).ConvertTo<string>("NODATA");
-                var remdt = (await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_description').innerHTML")).ConvertTo<string>("");
+                var DescriptionHtml = (await cwv2frame.ExecuteScriptAsync("document.querySelector('#section_description').innerHTML")).ConvertTo<string>("");
 
                 _Utility.Log($"Index:>: {Index}.");
 
@@ -452,7 +452,7 @@ namespace Obsalin
                 items.Harga = PriceText.ConvertTo<string>("").Trim().ToLatinNumber().NumberFormat();
                 items.Image = picload;
                 items.DetailPage = item.Url;
-                items.Deskripsi = _Utility.Deok( HTMLDecode(remdt));
+                items.Deskripsi = _Utility.Deok( HTMLDecode(DescriptionHtml));
 
                 if (picload.ConvertTo<string>().Length > 0 && picload.ConvertTo<string>("NODATA").Equals("NODATA"))
                 {
