@@ -6,122 +6,122 @@ namespace Obsalin
     public class AppSettings
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string br;
+        private string phoneFormat;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string bs;
+        private string filterPhoneInitial;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string bt;
+        private string username;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string bu;
+        private string password;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool bv;
+        private bool isSaveOnlyHasPhone;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int bw;
+        private int intervalListMin;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int bx;
+        private int intervalListMax;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int bz;
+        private int intervalNextPageMin;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int ca;
+        private int intervalNextPageMax;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int cb;
+        private int intervalDetailMin;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int cc;
+        private int intervalDetailMax;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string cd;
+        private string filterUrls;
 
         public string PhoneFormat
         {
-            get => br;
-            set => br = value;
+            get => phoneFormat;
+            set => phoneFormat = value;
 
         }
 
         public string FilterPhoneInitial
         {
-            get => bs;
-            set => bs = value;
+            get => filterPhoneInitial;
+            set => filterPhoneInitial = value;
 
         }
 
         public string Username
         {
-            get => bt;
-            set => bt = value;
+            get => username;
+            set => username = value;
 
         }
 
         public string Password
         {
-            get => bu;
-            set => bu = value;
+            get => password;
+            set => password = value;
 
         }
 
         public bool IsSaveOnlyHasPhone
         {
-            get => bv;
-            set => bv = value;
+            get => isSaveOnlyHasPhone;
+            set => isSaveOnlyHasPhone = value;
 
         }
 
         public int IntervalListMin
         {
-            get => bw;
-            set => bw = value;
+            get => intervalListMin;
+            set => intervalListMin = value;
 
         }
 
         public int IntervalListMax
         {
-            get => bx;
-            set => bx = value;
+            get => intervalListMax;
+            set => intervalListMax = value;
 
         }
 
         public int IntervalNextPageMin
         {
-            get => bz;
-            set => bz = value;
+            get => intervalNextPageMin;
+            set => intervalNextPageMin = value;
 
         }
 
         public int IntervalNextPageMax
         {
-            get => ca;
-            set => ca = value;
+            get => intervalNextPageMax;
+            set => intervalNextPageMax = value;
 
         }
 
         public int IntervalDetailMin
         {
-            get => cb;
-            set => cb = value;
+            get => intervalDetailMin;
+            set => intervalDetailMin = value;
 
         }
 
         public int IntervalDetailMax
         {
-            get => cc;
-            set => cc = value;
+            get => intervalDetailMax;
+            set => intervalDetailMax = value;
 
         }
 
         public string FilterUrls
         {
-            get => cd;
-            set => cd = value;
+            get => filterUrls;
+            set => filterUrls = value;
 
         }
 

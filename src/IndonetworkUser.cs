@@ -5,12 +5,12 @@ namespace Obsalin
     public class IndonetworkUser
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private IndonetworkUserData ce;
+        private IndonetworkUserData userData;
 
         public IndonetworkUserData data
         {
-            get => ce;
-            set => ce = value;
+            get => userData;
+            set => userData = value;
         }
     }
 }
