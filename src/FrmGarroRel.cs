@@ -358,9 +358,7 @@ namespace Obsalin
 
                 await Task.Delay(2000);
 
-                var wv = webView21;
-
-                CoreWebView2Frame cwv2frame = wv.CoreWebView2.Frames.Where(a => a.Name.Equals("iframe_page")).First();
+                CoreWebView2Frame cwv2frame = webView21.CoreWebView2.Frames.Where(a => a.Name.Equals("iframe_page")).First();
 
                 var GetTitr = await cwv2frame.ExecuteScriptAsync("document.title");
                 string Title = GetTitr.ConvertTo<string>();
@@ -437,8 +435,8 @@ namespace Obsalin
                 items.Reference = Reference.ConvertTo<string>();
                 items.IdListing = IdListing.ConvertTo<string>();
 
-                items.IsAvailable = IsSai.ConvertTo<string>().Equals("0") ? true : false;
-                items.RoomsCount = sai == null ? -1 : sai.ConvertTo<int>();
+                items.IsAvailable = IsSai.ConvertTo<string>().Equals("0");
+                items.RoomsCount = sai;
                 items.Landsize = ContainerPlan.ConvertTo<string>().NumberFormat();
                 items.Buildingsize = ListData.ConvertTo<string>().NumberFormat();
                 items.Street = (Address.ConvertTo<string>("/").Contains("/") ? Address.ConvertTo<string>("/").Split('/')[1].Trim().Replace("\u00A0", " ") : "") ;

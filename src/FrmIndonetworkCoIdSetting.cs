@@ -73,8 +73,7 @@ public partial class FrmIndonetworkCoIdSetting : UIEditForm
     }
     private void BtnReset_Click(object sender, EventArgs e)
     {
-        var cfg_new = new AppSettings();
-        SetCfg(cfg_new);
+        SetCfg(new AppSettings());
     }
     private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
     {

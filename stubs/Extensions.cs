@@ -15,7 +15,6 @@ namespace Obsalin
         /// <summary>The value as T: a JSON text is read as JSON first; the default when it is null or does not convert.</summary>
         public static T ConvertTo<T>(this object value, T defaultValue = default)
         {
-            if (value is T typed && !(value is string)) return typed;
             try
             {
                 if (value is string text)
